@@ -1,0 +1,80 @@
+namespace Cryptography
+{
+	using System.Security.Cryptography;
+	using System;
+	using System.IO;
+	using System.Text;
+
+	public sealed class Cryption
+	{
+		private RijndaelManaged myRijndael;
+		private MemoryStream msEncrypt;
+		private ICryptoTransform encryptor;
+		private CryptoStream csEncrypt;
+		private StreamWriter swEncrypt;
+		private StreamReader srDecrypt;
+		private string key;
+		private string IV;
+		private byte[] Key_IV;
+		private byte[] IV_IV;
+		private string encrypteddata;
+		private byte[] temp;
+
+		public Cryption(string key_val, string iv_val)
+		{
+			Key_IV = new Byte[32];
+			IV_IV = new Byte[32];
+			key = key_val;
+			IV = iv_val;
+			for (int i = 0; i < key.Length; i++)
+			{
+				Key_IV[i] = Convert.ToByte(key[i]);
+			}
+			for (int i = 0; i < IV.Length; i++)
+			{
+				IV_IV[i] = Convert.ToByte(IV[i]);
+			}
+		}
+
+		public string Encrypt (string s)
+		{
+			myRijndael = new RijndaelManaged();
+			myRijndael.BlockSize = 256;
+			myRijndael.KeySize = 256;
+
+			msEncrypt = new MemoryStream();
+			encryptor = myRijndael.CreateEncryptor(Key_IV, IV_IV);
+
+			csEncrypt = 
+				new CryptoStream(msEncrypt, encryptor, 
+				CryptoStreamMode.Write);
+			swEncrypt = new StreamWriter(csEncrypt);
+
+			swEncrypt.Write(s);
+			swEncrypt.Flush();
+			csEncrypt.FlushFinalBlock();
+
+			temp = new byte[msEncrypt.Length];
+			msEncrypt.Position = 0;
+			msEncrypt.Read(temp, 0, temp.Length);
+			encrypteddata = new UnicodeEncoding().GetString(temp);
+			return(encrypteddata);
+		}
+
+		public string Decrypt(string s)
+		{
+			myRijndael = new RijndaelManaged();
+			myRijndael.BlockSize = 256;
+			myRijndael.KeySize = 256;
+			MemoryStream msDecrypt = new MemoryStream(new UnicodeEncoding().GetBytes(s));
+			ICryptoTransform decryptor = myRijndael.CreateDecryptor(Key_IV, IV_IV);
+			msDecrypt.Position = 0;
+			CryptoStream csDecrypt = 
+				new CryptoStream(msDecrypt, decryptor, 
+				CryptoStreamMode.Read);
+			srDecrypt = new StreamReader(csDecrypt);
+			return (srDecrypt.ReadToEnd());
+		}
+
+	}
+}
