@@ -57,7 +57,7 @@ namespace Cryptography
 			temp = new byte[msEncrypt.Length];
 			msEncrypt.Position = 0;
 			msEncrypt.Read(temp, 0, temp.Length);
-			encrypteddata = new UnicodeEncoding().GetString(temp);
+			encrypteddata = Convert.ToBase64String(temp);
 			return(encrypteddata);
 		}
 
@@ -66,7 +66,7 @@ namespace Cryptography
 			myRijndael = new RijndaelManaged();
 			myRijndael.BlockSize = 256;
 			myRijndael.KeySize = 256;
-			MemoryStream msDecrypt = new MemoryStream(new UnicodeEncoding().GetBytes(s));
+			MemoryStream msDecrypt = new MemoryStream(Convert.FromBase64String(s));
 			ICryptoTransform decryptor = myRijndael.CreateDecryptor(Key_IV, IV_IV);
 			msDecrypt.Position = 0;
 			CryptoStream csDecrypt = 
