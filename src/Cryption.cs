@@ -57,6 +57,9 @@ namespace Cryptography
 			temp = new byte[msEncrypt.Length];
 			msEncrypt.Position = 0;
 			msEncrypt.Read(temp, 0, temp.Length);
+			swEncrypt.Dispose();
+			encryptor.Dispose();
+			myRijndael.Dispose();
 			encrypteddata = Convert.ToBase64String(temp);
 			return(encrypteddata);
 		}
@@ -73,7 +76,11 @@ namespace Cryptography
 				new CryptoStream(msDecrypt, decryptor, 
 				CryptoStreamMode.Read);
 			srDecrypt = new StreamReader(csDecrypt);
-			return (srDecrypt.ReadToEnd());
+			string decrypteddata = srDecrypt.ReadToEnd();
+			srDecrypt.Dispose();
+			decryptor.Dispose();
+			myRijndael.Dispose();
+			return (decrypteddata);
 		}
 
 	}
