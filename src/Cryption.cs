@@ -15,24 +15,24 @@ namespace Cryptography
 		private StreamReader srDecrypt;
 		private string key;
 		private string IV;
-		private byte[] Key_IV;
-		private byte[] IV_IV;
+		private byte[] keyBytes;
+		private byte[] ivBytes;
 		private string encrypteddata;
 		private byte[] temp;
 
 		public Cryption(string key_val, string iv_val)
 		{
-			Key_IV = new Byte[32];
-			IV_IV = new Byte[32];
+			keyBytes = new Byte[32];
+			ivBytes = new Byte[32];
 			key = key_val;
 			IV = iv_val;
 			for (int i = 0; i < key.Length; i++)
 			{
-				Key_IV[i] = Convert.ToByte(key[i]);
+				keyBytes[i] = Convert.ToByte(key[i]);
 			}
 			for (int i = 0; i < IV.Length; i++)
 			{
-				IV_IV[i] = Convert.ToByte(IV[i]);
+				ivBytes[i] = Convert.ToByte(IV[i]);
 			}
 		}
 
@@ -43,7 +43,7 @@ namespace Cryptography
 			myRijndael.KeySize = 256;
 
 			msEncrypt = new MemoryStream();
-			encryptor = myRijndael.CreateEncryptor(Key_IV, IV_IV);
+			encryptor = myRijndael.CreateEncryptor(keyBytes, ivBytes);
 
 			csEncrypt = 
 				new CryptoStream(msEncrypt, encryptor, 
@@ -70,7 +70,7 @@ namespace Cryptography
 			myRijndael.BlockSize = 256;
 			myRijndael.KeySize = 256;
 			MemoryStream msDecrypt = new MemoryStream(Convert.FromBase64String(s));
-			ICryptoTransform decryptor = myRijndael.CreateDecryptor(Key_IV, IV_IV);
+			ICryptoTransform decryptor = myRijndael.CreateDecryptor(keyBytes, ivBytes);
 			msDecrypt.Position = 0;
 			CryptoStream csDecrypt = 
 				new CryptoStream(msDecrypt, decryptor, 
