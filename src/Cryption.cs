@@ -18,7 +18,7 @@ namespace Cryptography
 		private byte[] keyBytes;
 		private byte[] ivBytes;
 		private string encrypteddata;
-		private byte[] temp;
+		private byte[] encryptedBytes;
 
 		public Cryption(string key_val, string iv_val)
 		{
@@ -54,13 +54,13 @@ namespace Cryptography
 			swEncrypt.Flush();
 			csEncrypt.FlushFinalBlock();
 
-			temp = new byte[msEncrypt.Length];
+			encryptedBytes = new byte[msEncrypt.Length];
 			msEncrypt.Position = 0;
-			msEncrypt.Read(temp, 0, temp.Length);
+			msEncrypt.Read(encryptedBytes, 0, encryptedBytes.Length);
 			swEncrypt.Dispose();
 			encryptor.Dispose();
 			myRijndael.Dispose();
-			encrypteddata = Convert.ToBase64String(temp);
+			encrypteddata = Convert.ToBase64String(encryptedBytes);
 			return(encrypteddata);
 		}
 
