@@ -17,7 +17,6 @@ namespace Cryptography
 		private string IV;
 		private byte[] keyBytes;
 		private byte[] ivBytes;
-		private string encrypteddata;
 		private byte[] encryptedBytes;
 
 		public Cryption(string key_val, string iv_val)
@@ -60,8 +59,7 @@ namespace Cryptography
 			swEncrypt.Dispose();
 			encryptor.Dispose();
 			myRijndael.Dispose();
-			encrypteddata = Convert.ToBase64String(encryptedBytes);
-			return(encrypteddata);
+			return(Convert.ToBase64String(encryptedBytes));
 		}
 
 		public string Decrypt(string s)
